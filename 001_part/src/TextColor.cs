@@ -1,10 +1,10 @@
 using UnityEngine;
 
 [System.Serializable]
-public class TextColor : MonoBehaviour
+public partial class TextColor : MonoBehaviour
 {
 	/// <summary>
-	/// t and color are not used by the shown code.
+	/// t is not used by the shown code; color is set on the material in Awake.
 	/// </summary>
 	public TextMesh t;
 	public Color color;

@@ -1,8 +1,6 @@
 using UnityEngine;
 
-public class TextColor : MonoBehaviour {
-
-	public Color color;
+public partial class TextColor : MonoBehaviour {
 
 	// Use this for initialization
 	private void Awake () {
