@@ -20,4 +20,19 @@ public class FPS : MonoBehaviour {
             guiText.text = string.Empty; // FPS 표시...
         }
 	}
+	
+	public virtual void Update () {
+		// Each frame adds its rate; when the interval runs out, the average is shown and the
+		// count starts again.
+		timeleft -= Time.deltaTime;
+		accum += 1 / Time.deltaTime;
+		frames++;
+		if( timeleft <= 0 )
+		{
+			guiText.text = (accum / frames).ToString("f2");
+			timeleft = updateInterval;
+			accum = 0;
+			frames = 0;
+		}
+	}
 }
