@@ -160,14 +160,9 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random random = new System.Random ();
-		static int seedValue;
 
 		public static int seed {
-			get { return seedValue; }
-			set {
-				seedValue = value;
-				random = new System.Random (value);
-			}
+			set { random = new System.Random (value); }
 		}
 
 		/// <summary>From min up to, not including, max; min when the two are equal.</summary>

@@ -31,9 +31,9 @@ public abstract class EngineTest
 		return new[] { panel.AddComponent<BoxCollider> (), button.AddComponent<BoxCollider> () };
 	}
 
-	protected static GameObject Prefab (string name)
+	protected static GameObject Prefab (string name, string tag = "Untagged")
 	{
-		GameObject prefab = new GameObject (name);
+		GameObject prefab = new GameObject (name) { tag = tag };
 		prefab.active = false;
 		return prefab;
 	}

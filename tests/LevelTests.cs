@@ -4,13 +4,6 @@ using Xunit;
 
 public class LevelTests : EngineTest
 {
-	static GameObject Prefab (string name, string tag)
-	{
-		GameObject prefab = Prefab (name);
-		prefab.tag = tag;
-		return prefab;
-	}
-
 	static GameObject[] Made (string tag)
 	{
 		return GameObject.FindGameObjectsWithTag (tag);

@@ -111,8 +111,12 @@ public class MenuTests : EngineTest
 		Assert.Equal (new[] { "ZombiesVsRobot_Mode_Select" }, loaded);
 	}
 
+	BoxCollider[] buttons;
+	Recorder gate;
+	Transform robot;
+
 	/// <summary>The mode select scene: the panel, the gate, the robot that walks out, and the select.</summary>
-	static Mode_Select ModeSelect (out BoxCollider[] buttons, out Recorder gate, out Transform robot)
+	Mode_Select ModeSelect ()
 	{
 		buttons = Panel ();
 		gate = Make<Recorder> ("OpenGate");
@@ -130,10 +134,7 @@ public class MenuTests : EngineTest
 	public void ChampaignOpensTheGateWalksTheRobotOutThenLoadsTheMission ()
 	{
 		PlayerPrefs.SetInt ("GAME_TYPE", 2);
-		BoxCollider[] buttons;
-		Recorder gate;
-		Transform robot;
-		ModeSelect (out buttons, out gate, out robot).SendMessage ("Champaign");
+		ModeSelect ().SendMessage ("Champaign");
 		Assert.Contains ("Open", gate.got);
 		Assert.All (buttons, b => Assert.False (b.enabled));
 		Engine.Run (0.9f);
@@ -152,10 +153,7 @@ public class MenuTests : EngineTest
 	{
 		PlayerPrefs.SetInt ("GAME_LEVEL", 4);
 		PlayerPrefs.SetInt ("GAME_TYPE", 2);
-		BoxCollider[] buttons;
-		Recorder gate;
-		Transform robot;
-		Mode_Select select = ModeSelect (out buttons, out gate, out robot);
+		Mode_Select select = ModeSelect ();
 		select.SendMessage ("Champaign");
 		Assert.NotNull (GameObject.Find ("notice(Clone)"));
 		foreach (string button in new[] { "Champaign", "Survival", "Boss_Trials", "Back" })
@@ -183,10 +181,7 @@ public class MenuTests : EngineTest
 	public void ModeButtonsSetTheGameTypeAndLoadTheirLevels (string button, int type, string level)
 	{
 		PlayerPrefs.SetInt ("GAME_TYPE", 9);
-		BoxCollider[] buttons;
-		Recorder gate;
-		Transform robot;
-		ModeSelect (out buttons, out gate, out robot).SendMessage (button);
+		ModeSelect ().SendMessage (button);
 		Engine.Run (4.1f);
 		Assert.Equal (type, PlayerPrefs.GetInt ("GAME_TYPE"));
 		Assert.Equal (new[] { level }, loaded);
