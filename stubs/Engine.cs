@@ -56,9 +56,9 @@ namespace UnityEngine
 			frame++;
 			Input.up = click;
 			click = false;
-			Camera cam = Camera.main;
+			Camera cam = Input.up ? Camera.main : null;
 			RaycastHit hit;
-			if (Input.up && cam && Physics.Raycast (cam.ScreenPointToRay (Input.mousePosition), out hit, Mathf.Infinity))
+			if (cam && Physics.Raycast (cam.ScreenPointToRay (Input.mousePosition), out hit, Mathf.Infinity))
 				hit.collider.SendMessage ("OnMouseDown", SendMessageOptions.DontRequireReceiver);
 			foreach (MonoBehaviour b in Live ())
 				if (!b.started && b.enabled) {
