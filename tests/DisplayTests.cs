@@ -134,8 +134,10 @@ public class DisplayTests : EngineTest
 			Assert.Equal (new Vector2 (0.33f, 0.72f), mesh.uv2 [i]);
 		}
 		Assert.Equal (new[] { new Vector2 (0, 0), new Vector2 (1, 0), new Vector2 (0, 1) }, mesh.uv [0..3]);
-		Assert.Same (meshes, Triangles.GetMeshes (150, 200));
-		Assert.NotSame (meshes, Triangles.GetMeshes (10, 10));
+		Assert.Same (meshes, Triangles.GetMeshes (200, 150));
+		// Swapped sides rebuild: triangle 21666 is column 66 of 150, row 144 of 200.
+		Assert.Equal (new Vector2 (0.44f, 0.72f), Triangles.GetMeshes (150, 200) [1].uv2 [0]);
+		Assert.False (meshes [0] || meshes [1]);
 		Triangles.Cleanup ();
 		Assert.False (Triangles.HasMeshes ());
 	}

@@ -57,8 +57,8 @@ public class LevelTests : EngineTest
 	}
 
 	[Theory]
-	[InlineData (1, 2, false)]
-	[InlineData (0, 4, true)]
+	[InlineData (0, 2, false)]
+	[InlineData (3, 4, true)]
 	public void CreateRagdollMakesOneAtEachRespawn (int createCount, int made, bool stays)
 	{
 		GameObject ragdoll = Prefab ("Ragdoll", "Ragdoll");

@@ -14,7 +14,7 @@ public class Create_Ragdoll : MonoBehaviour {
 				obj.Create();
 			create_count_cur = create_count_cur+1;
 			// Removing this trigger ends further respawns from it.
-			if( create_count >= create_count_cur )
+			if( create_count_cur >= create_count )
 				Destroy(gameObject);
 		}
 	}

@@ -35,6 +35,7 @@ public class Respawn_Zombie : MonoBehaviour
 	public virtual void Start ()
 	{
 		if (respawns.Length == 0) {
+			enabled = false;
 			return;
 		}
 		

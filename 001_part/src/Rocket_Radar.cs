@@ -25,6 +25,9 @@ public class Rocket_Radar : MonoBehaviour
 	
 	public virtual void Damage (float damage)
 	{
+		// A radar already at 0 has exploded and waits for its destroy.
+		if (health <= 0)
+			return;
 		// Health floors at 0.
 		health = Mathf.Max (0, health - damage);
 		

@@ -7,6 +7,7 @@ public class Triangles : MonoBehaviour {
 	/// </summary>
 	[System.NonSerialized]public static Mesh[] meshes;
 	[System.NonSerialized]public static int currentTris;
+	[System.NonSerialized]public static int currentWidth;
 	
 	/// <summary>
 	/// Returns false while any slot is empty or destroyed, which forces a rebuild.
@@ -46,17 +47,19 @@ public class Triangles : MonoBehaviour {
 	}
 	
 	public static Mesh[] GetMeshes (int totalWidth, int totalHeight) {
-		// Cached meshes are reused only while width times height is unchanged.
-		if (Triangles.HasMeshes() && Triangles.currentTris == totalWidth*totalHeight)
+		// Cached meshes are reused only while width and height are unchanged.
+		if (Triangles.HasMeshes() && Triangles.currentTris == totalWidth*totalHeight && Triangles.currentWidth == totalWidth)
 			return Triangles.meshes;
 		
 		// 21666 triangles times 3 vertices is 64998, just under the 65535 vertex limit.
 		int maxTris = 21666; // max 65535 verts per mesh...
 		int tris = totalWidth*totalHeight;
 		Triangles.currentTris = tris;
+		Triangles.currentWidth = totalWidth;
 		// A 200x150 grid is 30000 triangles, so 2 meshes of 21666 and 8334.
 		int meshCount = Mathf.CeilToInt((1.0f*tris)/maxTris);
 		
+		Triangles.Cleanup();
 		Triangles.meshes = new Mesh[meshCount];
 		
 		int currentTri = 0;
