@@ -29,10 +29,7 @@ public class BootTests : EngineTest
 	{
 		PlayerPrefs.SetInt ("CurrentWeaponID", 4);
 		PlayerPrefs.SetInt ("AmmoClip", 9);
-		MainMenu menu = new GameObject ("MainMenu").AddComponent<MainMenu> ();
-		menu.notice = new GameObject ("notice");
-		menu.ngui = new GameObject ("ngui");
-		Engine.Frame ();
+		MainMenu menu = Menu ();
 		menu.SendMessage ("NewGame");
 		Assert.Equal (1, PlayerPrefs.GetInt ("CurrentWeaponID"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("AmmoClip"));

@@ -38,6 +38,16 @@ public abstract class EngineTest
 		return prefab;
 	}
 
+	/// <summary>A started main menu with its notice and ngui objects.</summary>
+	protected static MainMenu Menu ()
+	{
+		MainMenu menu = Make<MainMenu> ("MainMenu");
+		menu.notice = new GameObject ("notice");
+		menu.ngui = new GameObject ("ngui");
+		Engine.Frame ();
+		return menu;
+	}
+
 	protected static T Make<T> (string name, string tag = "Untagged") where T : Component, new()
 	{
 		return new GameObject (name) { tag = tag }.AddComponent<T> ();

@@ -4,15 +4,6 @@ using Xunit;
 
 public class MenuTests : EngineTest
 {
-	static MainMenu Menu ()
-	{
-		MainMenu menu = Make<MainMenu> ("MainMenu");
-		menu.notice = new GameObject ("notice");
-		menu.ngui = new GameObject ("ngui");
-		Engine.Frame ();
-		return menu;
-	}
-
 	[Fact]
 	public void NewGameWithSavedProgressAsksBeforeOverwriting ()
 	{
