@@ -28,7 +28,6 @@ public class Robot_Select : MonoBehaviour
 		if (Input.GetMouseButtonUp (0)) {
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			RaycastHit hit;
-			hit = new RaycastHit ();
 			
 			// Only hits within 10 units count.
 			if (Physics.Raycast (ray, out hit, 10f)) {
@@ -45,7 +44,7 @@ public class Robot_Select : MonoBehaviour
 					audio.Play ();
 					
 					PlayAnimation ();
-					PlayerPrefs.SetInt ("ROBOT_SKIN", (int)select);
+					PlayerPrefs.SetInt ("ROBOT_SKIN", select);
 				}
 			}
 		}

@@ -14,7 +14,7 @@ public class SimpleMove : MonoBehaviour
 	{
 		speed = 3.0f;
 		// Footstep sound repeats every 0.7 seconds.
-		walk_time = 7.0f / 10.0f;
+		walk_time = 0.7f;
 	}
 	
 
@@ -33,9 +33,8 @@ public class SimpleMove : MonoBehaviour
 		CharacterController controller = (CharacterController)GetComponent (typeof(CharacterController));
 		
 		Vector3 moveDirection = transform.TransformDirection (Vector3.forward);
-		float curSpeed = speed;
 		// SimpleMove takes speed in units per second and applies gravity.
-		controller.SimpleMove (moveDirection * curSpeed);	
+		controller.SimpleMove (moveDirection * speed);	
 		
 		if (walk_time <= Time.time - walk_time_cur) {
 			audio.Play ();

@@ -27,10 +27,6 @@ public partial class TextColor : MonoBehaviour
 			Vector3 ray = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			RaycastHit hit;
 			
-			hit = new RaycastHit ();
-			
-			Vector3 v3pos = Input.mousePosition;
-			
 			if (Physics.Raycast (ray, Vector3.forward, out hit, Mathf.Infinity)) {
 				Debug.Log (hit.transform.gameObject);
 			}
