@@ -233,11 +233,6 @@ namespace UnityEngine
 
 		public GUIText guiText { get { return GetComponent<GUIText> (); } }
 
-		public Component GetComponent (Type type)
-		{
-			return gameObject.GetComponent (type);
-		}
-
 		public T GetComponent<T> () where T : Component
 		{
 			return gameObject.GetComponent<T> ();

@@ -19,7 +19,7 @@ public class Respawn_Golt : MonoBehaviour
 
 	public virtual void Start ()
 	{
-		target = (Transform)GameObject.FindGameObjectWithTag ("Player").GetComponent (typeof(Transform));
+		target = GameObject.FindGameObjectWithTag ("Player").transform;
 	}
 	
 

@@ -27,7 +27,7 @@ public class Respawn_Rocket : MonoBehaviour
 		// Negative start time lets the first rocket spawn without waiting create_time.
 		respawn_time = -create_time;
 		// 캐릭터 정보 가져오기
-		target = (Transform)GameObject.FindGameObjectWithTag ("Player").GetComponent (typeof(Transform));
+		target = GameObject.FindGameObjectWithTag ("Player").transform;
 		info = GameObject.Find ("Info");
 	}
 	

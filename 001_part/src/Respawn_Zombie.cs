@@ -17,7 +17,7 @@ public class Respawn_Zombie : MonoBehaviour
 	public int respawn_count_max;
 	private int respawn_count;
 	public bool start_create_flag;
-	private object m_GameObject;
+	private GameObject zombie_ins;
 	public int total_enemy_count;
 	
 
@@ -42,7 +42,7 @@ public class Respawn_Zombie : MonoBehaviour
 		// 경과된 시간에 부활 시간만큼을 빼준다. / 초기 시작시 바로 보스 생성 할 수 있도록.
 		respawn_time = -create_time;
 		// 캐릭터 정보 가져오기
-		target = (Transform)GameObject.FindGameObjectWithTag ("Player").GetComponent (typeof(Transform));
+		target = GameObject.FindGameObjectWithTag ("Player").transform;
 		
 		if (start_create_flag) {
 			Create ();
@@ -53,7 +53,7 @@ public class Respawn_Zombie : MonoBehaviour
 	public virtual void FixedUpdate ()
 	{
 		// Waits while the last spawned enemy still exists; destroyed Unity objects test false.
-		if (m_GameObject as UnityEngine.Object) {
+		if (zombie_ins) {
 			return;
 		}
 		
@@ -74,7 +74,7 @@ public class Respawn_Zombie : MonoBehaviour
 		if (enemies.Length < total_enemy_count) {
 			// A max of 99 means unlimited spawns.
 			if (respawn_count < respawn_count_max || respawn_count_max == 99) {
-				m_GameObject = (GameObject)Instantiate (respawns [UnityEngine.Random.Range(0, respawns.Length)], transform.position, transform.rotation);
+				zombie_ins = (GameObject)Instantiate (respawns [UnityEngine.Random.Range(0, respawns.Length)], transform.position, transform.rotation);
 				// 객체생성 
 				respawn_time = Time.time;
 				createFlag = false;

@@ -15,7 +15,7 @@ public class Robot_Select : MonoBehaviour
 
 	public virtual void Start ()
 	{
-		particle_focus = (Transform)GameObject.Find ("Particle_Focus").GetComponent (typeof(Transform));
+		particle_focus = GameObject.Find ("Particle_Focus").transform;
 		// Saved selection; only 0 and 1 play an animation.
 		select = PlayerPrefs.GetInt ("ROBOT_SKIN");
 		PlayAnimation ();

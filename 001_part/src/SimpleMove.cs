@@ -30,7 +30,7 @@ public class SimpleMove : MonoBehaviour
 			return;
 		}
 		
-		CharacterController controller = (CharacterController)GetComponent (typeof(CharacterController));
+		CharacterController controller = GetComponent<CharacterController> ();
 		
 		Vector3 moveDirection = transform.TransformDirection (Vector3.forward);
 		// SimpleMove takes speed in units per second and applies gravity.
