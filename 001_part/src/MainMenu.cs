@@ -52,16 +52,16 @@ public class MainMenu : MonoBehaviour
 	
 	public virtual void LoadGame ()
 	{
-		int temp = PlayerPrefs.GetInt ("GAME_LEVEL");
+		int level = PlayerPrefs.GetInt ("GAME_LEVEL");
 		// Clamp so the index stays within the 14-entry table.
-		if (temp >= 13) {
-			temp = 13;
+		if (level >= 13) {
+			level = 13;
 		}
 		
 		
 		// Only GAME_TYPE 0 follows the level table; any other type always loads scene 11.
 		if (PlayerPrefs.GetInt ("GAME_TYPE") == 0) {
-			StartCoroutine_Auto (Move_Scene ("Fantasy Gun Master Scene_" + gameLevelData [temp]));
+			StartCoroutine_Auto (Move_Scene ("Fantasy Gun Master Scene_" + gameLevelData [level]));
 		} else {
 			StartCoroutine_Auto (Move_Scene ("Fantasy Gun Master Scene_11"));
 		}

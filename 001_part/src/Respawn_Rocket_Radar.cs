@@ -27,8 +27,8 @@ public class Respawn_Rocket_Radar : MonoBehaviour
 	{
 		// Respawns create_time seconds after Start or after the last radar was destroyed.
 		if (rocket_radar_ins == null && !(Time.time < create_time_cur + create_time)) {
-			Transform ct = Position (create_num);
-			rocket_radar_ins = (GameObject)Instantiate (Rocket_Radar, ct.position, ct.rotation);
+			Transform spawn_point = Position (create_num);
+			rocket_radar_ins = (GameObject)Instantiate (Rocket_Radar, spawn_point.position, spawn_point.rotation);
 		}
 	}
 	

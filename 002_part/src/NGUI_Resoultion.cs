@@ -7,11 +7,11 @@ public class NGUI_Resoultion : MonoBehaviour {
 		GameObject go = GameObject.Find("Camera");
 		
 		Camera cam = go.GetComponent<Camera>();
-		float width = 480.0f / Screen.width;
-		float height = 320.0f / Screen.height;	
+		float widthRatio = 480.0f / Screen.width;
+		float heightRatio = 320.0f / Screen.height;	
 		// The larger ratio wins so the whole 480x320 layout fits: a 960x480 screen gives 0.5 and
 		// 0.667, so 0.667.
-		float scale = width>height?width:height;
+		float scale = widthRatio>heightRatio?widthRatio:heightRatio;
 		cam.orthographicSize = scale;
 	}
 }
