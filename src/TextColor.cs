@@ -4,7 +4,7 @@ using UnityEngine;
 public partial class TextColor : MonoBehaviour
 {
 	/// <summary>
-	/// t is not used by the shown code; color is set on the material in Awake.
+	/// t is not used; color is set on the material in Awake.
 	/// </summary>
 	public TextMesh t;
 	public Color color;
